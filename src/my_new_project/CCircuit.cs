@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+namespace WindowsFormsApplication1
+{
+	[global::System.Serializable]
+	public class CCircuit
+	{
+		private global::System.Collections.Generic.IList<global::WindowsFormsApplication1.CDevice> _devices;
+		private global::System.Collections.Generic.IList<global::WindowsFormsApplication1.CWire> _wires;
+		private string _F1;
+		private string _F2;
+		private string _DF;
+		private string _FM;
+		private string s;
+		private string t;
+		public CCircuit()
+		{
+			this._devices = new global::System.Collections.Generic.List<global::WindowsFormsApplication1.CDevice>();
+			this._wires = new global::System.Collections.Generic.List<global::WindowsFormsApplication1.CWire>();
+			this._F1 = "1";
+			this._F2 = "100";
+			this._DF = "0,01";
+			this._FM = "50";
+		}
+		public global::System.Collections.Generic.IList<global::WindowsFormsApplication1.CDevice> Devices
+		{
+			get
+			{
+				return this._devices;
+			}
+			set
+			{
+				this._devices = value;
+			}
+		}
+		public global::System.Collections.Generic.IList<global::WindowsFormsApplication1.CWire> Wires
+		{
+			get
+			{
+				return this._wires;
+			}
+			set
+			{
+				this._wires = value;
+			}
+		}
+		public string Name
+		{
+			get
+			{
+				return this.s;
+			}
+			set
+			{
+				this.s = value;
+			}
+		}
+		public string F1
+		{
+			get
+			{
+				return this._F1;
+			}
+			set
+			{
+				this._F1 = value;
+			}
+		}
+		public string F2
+		{
+			get
+			{
+				return this._F2;
+			}
+			set
+			{
+				this._F2 = value;
+			}
+		}
+		public string DF
+		{
+			get
+			{
+				return this._DF;
+			}
+			set
+			{
+				this._DF = value;
+			}
+		}
+		public string FM
+		{
+			get
+			{
+				return this._FM;
+			}
+			set
+			{
+				this._FM = value;
+			}
+		}
+		public string MP
+		{
+			get
+			{
+				if (this._F1 == "")
+				{
+					this._F1 = "1";
+				}
+				if (this._F2 == "")
+				{
+					this._F2 = "100";
+				}
+				if (this._FM == "")
+				{
+					this._FM = "50";
+				}
+				if (this._DF == "")
+				{
+					this._DF = "0,01";
+				}
+				double num = Convert.ToDouble(this._F1);
+				double num2 = Convert.ToDouble(this._F2);
+				double num3 = Convert.ToDouble(this._DF);
+				int num4 = 9900;
+				if (num3 != 0.0)
+				{
+					num4 = Convert.ToInt32((num2 - num) / num3);
+				}
+				return num4.ToString();
+			}
+			set
+			{
+				int num = Convert.ToInt32(value);
+				double num2 = Convert.ToDouble(this._F1);
+				double num3 = Convert.ToDouble(this._F2);
+				if (num > 0)
+				{
+					this._DF = ((num3 - num2) / (double)num).ToString();
+				}
+				else
+				{
+					this._DF = "0,01";
+				}
+			}
+		}
+		public string Comment
+		{
+			get
+			{
+				return this.t;
+			}
+			set
+			{
+				this.t = value;
+			}
+		}
+	}
+}

@@ -1,0 +1,4 @@
+using Xunit;
+
+// CNodes, CKLM, CBP und die Fenster sind statisch bzw. teilen sich eine Anzeige
+[assembly: CollectionBehavior(DisableTestParallelization = true)]

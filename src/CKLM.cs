@@ -300,7 +300,7 @@ namespace WindowsFormsApplication1 {
 
         public static void fillKLM() {
             clearKLM();
-            if (F < 0.065) {
+            if (F > 0) {
                 foreach (CDevice d in circ.Devices) {
                     switch (d.Typ) {
                         case "R":

@@ -4,6 +4,10 @@ using System.Runtime.Serialization.Formatters.Binary;
 namespace WindowsFormsApplication1 {
     public class CPersistenz {
         public static void saveObject(object o, string pfad) {
+            FileStream strm = new FileStream(pfad, FileMode.Create, FileAccess.Write, FileShare.None);
+            BinaryFormatter f = new BinaryFormatter();
+            f.Serialize(strm, o);
+            strm.Close();
         }
 
         public static object loadObject(string pfad) {

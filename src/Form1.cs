@@ -290,10 +290,12 @@ namespace WindowsFormsApplication1 {
             for (int i = 0; i <= mp; i++) {
                 double f = f1 + i * df;
                 CKLM.Start(f / 1000, circ, n);
-                CBP.setYParameter(CKLM.getG11(), CKLM.getB11(), CKLM.getG12(), CKLM.getB12(),
-                                  CKLM.getG21(), CKLM.getB21(), CKLM.getG22(), CKLM.getB22());
-                pts.Add(new double[] { f, CKLM.getG11(), CKLM.getB11(), CKLM.getG12(), CKLM.getB12(), CKLM.getG21(),
-                                       CKLM.getB21(), CKLM.getG22(), CKLM.getB22(), CBP.getRFEre(), CBP.getRFEim() });
+                double[] p = { f, CKLM.getG11(), CKLM.getB11(), CKLM.getG12(), CKLM.getB12(),
+                               CKLM.getG21(), CKLM.getB21(), CKLM.getG22(), CKLM.getB22(), 0, 0 };
+                setY(p);
+                p[9] = CBP.getRFEre();
+                p[10] = CBP.getRFEim();
+                pts.Add(p);
             }
             drawCharts();
         }

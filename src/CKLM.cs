@@ -122,7 +122,7 @@ namespace WindowsFormsApplication1 {
             G[m, j] = G[m, j] - (g13 + g23 + g33);
             G[m, k] = G[m, k] - (g12 + g22 + g32);
             G[m, l] = G[m, l] - (g11 + g21 + g31);
-            G[m, m] = G[m, m] - (g11 + g12 + g13 + g21 + g11 + g23 + g31 + g32 + g33);
+            G[m, m] = G[m, m] + (g11 + g12 + g13 + g21 + g22 + g23 + g31 + g32 + g33);
         }
 
         private static void addB4(int j, int k, int l, int m) {
@@ -141,7 +141,7 @@ namespace WindowsFormsApplication1 {
             B[m, j] = B[m, j] - (b13 + b23 + b33);
             B[m, k] = B[m, k] - (b12 + b22 + b32);
             B[m, l] = B[m, l] - (b11 + b21 + b31);
-            B[m, m] = B[m, m] - (b11 + b12 + b13 + b21 + b22 + b23 + b31 + b32 + b33);
+            B[m, m] = B[m, m] + (b11 + b12 + b13 + b21 + b22 + b23 + b31 + b32 + b33);
         }
 
         private static void calcU2(double L1, double QL, double k, double u12) {

@@ -31,6 +31,11 @@ namespace VektorAnalyse.Tests {
             Assert.Equal("Kohle", r.Parameters[0].Comment);
             Assert.Equal(3, back.Circuits[0].Wires.Count);
             Assert.Equal(240, back.Circuits[0].Wires[2].X2);
+
+            // fremde Typen in der Datei werden nicht angelegt
+            CPersistenz.saveObject(new System.Collections.ArrayList { db.Circuits[1] }, pfad);
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => CPersistenz.loadObject(pfad));
+            File.Delete(pfad);
         }
 
         [Theory]
@@ -81,6 +86,14 @@ namespace VektorAnalyse.Tests {
             Analyse(c, 15);
             Assert.Equal(80, CBP.getRE(), 3);
             Assert.Equal(60, CBP.getXE(), 3);
+
+            // K und M verbunden, sonst frei: die Leitung liegt als Serienglied j2*Z*tan(bl/2) vor RL
+            c = Circuit(new[] { Dev("RG", 60, 100, "E", 50), Dev("BK", 200, 100, "E", 100, 7.5f, 1, 0), Dev("RL", 320, 100, "E", 200) },
+                        W(80, 60, 140, 60), W(140, 60, 140, 80), W(140, 120, 260, 120), W(260, 80, 260, 60),
+                        W(260, 60, 320, 60), W(80, 140, 320, 140));
+            Analyse(c, 5);
+            Assert.Equal(200, CBP.getRE(), 3);
+            Assert.Equal(82.843, CBP.getXE(), 3);
         }
 
         [Fact]

@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 namespace WindowsFormsApplication1
 {
-	[global::System.Serializable]
+	[Serializable]
 	public class CCircuit
 	{
-		private global::System.Collections.Generic.IList<global::WindowsFormsApplication1.CDevice> _devices;
-		private global::System.Collections.Generic.IList<global::WindowsFormsApplication1.CWire> _wires;
+		private IList<CDevice> _devices;
+		private IList<CWire> _wires;
 		private string _F1;
 		private string _F2;
 		private string _DF;
@@ -15,14 +15,14 @@ namespace WindowsFormsApplication1
 		private string t;
 		public CCircuit()
 		{
-			this._devices = new global::System.Collections.Generic.List<global::WindowsFormsApplication1.CDevice>();
-			this._wires = new global::System.Collections.Generic.List<global::WindowsFormsApplication1.CWire>();
+			this._devices = new List<CDevice>();
+			this._wires = new List<CWire>();
 			this._F1 = "1";
 			this._F2 = "100";
 			this._DF = "0,01";
 			this._FM = "50";
 		}
-		public global::System.Collections.Generic.IList<global::WindowsFormsApplication1.CDevice> Devices
+		public IList<CDevice> Devices
 		{
 			get
 			{
@@ -33,7 +33,7 @@ namespace WindowsFormsApplication1
 				this._devices = value;
 			}
 		}
-		public global::System.Collections.Generic.IList<global::WindowsFormsApplication1.CWire> Wires
+		public IList<CWire> Wires
 		{
 			get
 			{

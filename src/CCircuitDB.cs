@@ -2,16 +2,16 @@ using System;
 using System.Collections.Generic;
 namespace WindowsFormsApplication1
 {
-	[global::System.Serializable]
+	[Serializable]
 	public class CCircuitDB
 	{
-		private global::System.Collections.Generic.IList<global::WindowsFormsApplication1.CCircuit> _circuits;
+		private IList<CCircuit> _circuits;
 		private int u;
 		public CCircuitDB()
 		{
-			this._circuits = new global::System.Collections.Generic.List<global::WindowsFormsApplication1.CCircuit>();
+			this._circuits = new List<CCircuit>();
 		}
-		public global::System.Collections.Generic.IList<global::WindowsFormsApplication1.CCircuit> Circuits
+		public IList<CCircuit> Circuits
 		{
 			get
 			{

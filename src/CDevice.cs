@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 namespace WindowsFormsApplication1
 {
-	[global::System.Serializable]
+	[Serializable]
 	public class CDevice
 	{
-		private global::System.Collections.Generic.IList<global::WindowsFormsApplication1.CParameter> _parameters;
+		private IList<CParameter> _parameters;
 		private int si;
 		private int co;
 		private string v;
@@ -22,7 +22,7 @@ namespace WindowsFormsApplication1
 		private int ix = 0;
 		public CDevice()
 		{
-			this._parameters = new global::System.Collections.Generic.List<global::WindowsFormsApplication1.CParameter>();
+			this._parameters = new List<CParameter>();
 		}
 		public string Typ
 		{
@@ -580,7 +580,7 @@ namespace WindowsFormsApplication1
 				this.ai = value;
 			}
 		}
-		public global::System.Collections.Generic.IList<global::WindowsFormsApplication1.CParameter> Parameters
+		public IList<CParameter> Parameters
 		{
 			get
 			{

@@ -119,24 +119,24 @@ namespace WindowsFormsApplication1
 				{
 					this._DF = "0,01";
 				}
-				double num = Convert.ToDouble(this._F1);
-				double num2 = Convert.ToDouble(this._F2);
-				double num3 = Convert.ToDouble(this._DF);
-				int num4 = 9900;
-				if (num3 != 0.0)
+				double f1 = Convert.ToDouble(this._F1);
+				double f2 = Convert.ToDouble(this._F2);
+				double df = Convert.ToDouble(this._DF);
+				int mp = 9900;
+				if (df != 0.0)
 				{
-					num4 = Convert.ToInt32((num2 - num) / num3);
+					mp = Convert.ToInt32((f2 - f1) / df);
 				}
-				return num4.ToString();
+				return mp.ToString();
 			}
 			set
 			{
-				int num = Convert.ToInt32(value);
-				double num2 = Convert.ToDouble(this._F1);
-				double num3 = Convert.ToDouble(this._F2);
-				if (num > 0)
+				int mp = Convert.ToInt32(value);
+				double f1 = Convert.ToDouble(this._F1);
+				double f2 = Convert.ToDouble(this._F2);
+				if (mp > 0)
 				{
-					this._DF = ((num3 - num2) / (double)num).ToString();
+					this._DF = ((f2 - f1) / mp).ToString();
 				}
 				else
 				{

@@ -93,16 +93,15 @@ namespace WindowsFormsApplication1
 			}
 			set
 			{
-				string text = value;
-				if (text != null)
+				if (value != null)
 				{
-					if (!(text == "E"))
+					if (!(value == "E"))
 					{
-						if (!(text == "N"))
+						if (!(value == "N"))
 						{
-							if (!(text == "W"))
+							if (!(value == "W"))
 							{
-								if (text == "S")
+								if (value == "S")
 								{
 									this.si = -1;
 									this.co = 0;
@@ -142,8 +141,8 @@ namespace WindowsFormsApplication1
 
 		private int transPin(string pin, bool x)
 		{
-			int num = 0;
-			int num2 = 0;
+			int dx = 0;
+			int dy = 0;
 			string typ = this.Typ;
 			if (typ != null)
 			{
@@ -171,33 +170,33 @@ namespace WindowsFormsApplication1
 														{
 															if (pin == "J")
 															{
-																num = -40;
-																num2 = 0;
+																dx = -40;
+																dy = 0;
 															}
 															if (pin == "K")
 															{
-																num = 40;
-																num2 = 0;
+																dx = 40;
+																dy = 0;
 															}
 															if (pin == "L")
 															{
-																num = -40;
-																num2 = -40;
+																dx = -40;
+																dy = -40;
 															}
 															if (pin == "M")
 															{
-																num = 40;
-																num2 = -40;
+																dx = 40;
+																dy = -40;
 															}
 															if (pin == "N")
 															{
-																num = -40;
-																num2 = 40;
+																dx = -40;
+																dy = 40;
 															}
 															if (pin == "O")
 															{
-																num = 40;
-																num2 = 40;
+																dx = 40;
+																dy = 40;
 															}
 														}
 													}
@@ -205,13 +204,13 @@ namespace WindowsFormsApplication1
 													{
 														if (pin == "J")
 														{
-															num = 0;
-															num2 = 40;
+															dx = 0;
+															dy = 40;
 														}
 														if (pin == "K")
 														{
-															num = 0;
-															num2 = -40;
+															dx = 0;
+															dy = -40;
 														}
 													}
 												}
@@ -219,13 +218,13 @@ namespace WindowsFormsApplication1
 												{
 													if (pin == "J")
 													{
-														num = 20;
-														num2 = 40;
+														dx = 20;
+														dy = 40;
 													}
 													if (pin == "K")
 													{
-														num = 20;
-														num2 = -40;
+														dx = 20;
+														dy = -40;
 													}
 												}
 											}
@@ -233,23 +232,23 @@ namespace WindowsFormsApplication1
 											{
 												if (pin == "J")
 												{
-													num = -60;
-													num2 = 20;
+													dx = -60;
+													dy = 20;
 												}
 												if (pin == "K")
 												{
-													num = -60;
-													num2 = -20;
+													dx = -60;
+													dy = -20;
 												}
 												if (pin == "L")
 												{
-													num = 60;
-													num2 = 20;
+													dx = 60;
+													dy = 20;
 												}
 												if (pin == "M")
 												{
-													num = 60;
-													num2 = -20;
+													dx = 60;
+													dy = -20;
 												}
 											}
 										}
@@ -257,18 +256,18 @@ namespace WindowsFormsApplication1
 										{
 											if (pin == "J")
 											{
-												num = -60;
-												num2 = 0;
+												dx = -60;
+												dy = 0;
 											}
 											if (pin == "K")
 											{
-												num = 60;
-												num2 = 0;
+												dx = 60;
+												dy = 0;
 											}
 											if (pin == "L")
 											{
-												num = 0;
-												num2 = -20;
+												dx = 0;
+												dy = -20;
 											}
 										}
 									}
@@ -276,23 +275,23 @@ namespace WindowsFormsApplication1
 									{
 										if (pin == "J")
 										{
-											num = -40;
-											num2 = 20;
+											dx = -40;
+											dy = 20;
 										}
 										if (pin == "K")
 										{
-											num = 40;
-											num2 = 20;
+											dx = 40;
+											dy = 20;
 										}
 										if (pin == "L")
 										{
-											num = -40;
-											num2 = -20;
+											dx = -40;
+											dy = -20;
 										}
 										if (pin == "M")
 										{
-											num = 40;
-											num2 = -20;
+											dx = 40;
+											dy = -20;
 										}
 									}
 								}
@@ -300,23 +299,23 @@ namespace WindowsFormsApplication1
 								{
 									if (pin == "J")
 									{
-										num = -60;
-										num2 = 0;
+										dx = -60;
+										dy = 0;
 									}
 									if (pin == "K")
 									{
-										num = 60;
-										num2 = 0;
+										dx = 60;
+										dy = 0;
 									}
 									if (pin == "L")
 									{
-										num = 20;
-										num2 = -20;
+										dx = 20;
+										dy = -20;
 									}
 									if (pin == "M")
 									{
-										num = -20;
-										num2 = -20;
+										dx = -20;
+										dy = -20;
 									}
 								}
 							}
@@ -324,18 +323,18 @@ namespace WindowsFormsApplication1
 							{
 								if (pin == "J")
 								{
-									num = -60;
-									num2 = 0;
+									dx = -60;
+									dy = 0;
 								}
 								if (pin == "K")
 								{
-									num = 60;
-									num2 = 0;
+									dx = 60;
+									dy = 0;
 								}
 								if (pin == "L")
 								{
-									num = 0;
-									num2 = -20;
+									dx = 0;
+									dy = -20;
 								}
 							}
 						}
@@ -343,13 +342,13 @@ namespace WindowsFormsApplication1
 						{
 							if (pin == "J")
 							{
-								num = -40;
-								num2 = 0;
+								dx = -40;
+								dy = 0;
 							}
 							if (pin == "K")
 							{
-								num = 40;
-								num2 = 0;
+								dx = 40;
+								dy = 0;
 							}
 						}
 					}
@@ -357,13 +356,13 @@ namespace WindowsFormsApplication1
 					{
 						if (pin == "J")
 						{
-							num = -20;
-							num2 = 0;
+							dx = -20;
+							dy = 0;
 						}
 						if (pin == "K")
 						{
-							num = 20;
-							num2 = 0;
+							dx = 20;
+							dy = 0;
 						}
 					}
 				}
@@ -371,21 +370,21 @@ namespace WindowsFormsApplication1
 				{
 					if (pin == "J")
 					{
-						num = -40;
-						num2 = 0;
+						dx = -40;
+						dy = 0;
 					}
 					if (pin == "K")
 					{
-						num = 40;
-						num2 = 0;
+						dx = 40;
+						dy = 0;
 					}
 				}
 			}
 			if (x)
 			{
-				return this.X0 + num * this.co - this.sf * num2 * this.si;
+				return this.X0 + dx * this.co - this.sf * dy * this.si;
 			}
-			return this.Y0 - this.sf * num2 * this.co - num * this.si;
+			return this.Y0 - this.sf * dy * this.co - dx * this.si;
 		}
 		public int J
 		{

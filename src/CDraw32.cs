@@ -48,16 +48,15 @@ namespace WindowsFormsApplication1
 			CDraw32._x0 = x0;
 			CDraw32._y0 = y0;
 			CDraw32._sf = sf;
-			string text = dir;
-			if (text != null)
+			if (dir != null)
 			{
-				if (!(text == "N"))
+				if (!(dir == "N"))
 				{
-					if (!(text == "E"))
+					if (!(dir == "E"))
 					{
-						if (!(text == "S"))
+						if (!(dir == "S"))
 						{
-							if (text == "W")
+							if (dir == "W")
 							{
 								CDraw32._si = 0;
 								CDraw32._co = -1;
@@ -117,10 +116,9 @@ namespace WindowsFormsApplication1
 				break;
 			}
 			GDI32.SetROP2(CDraw32._hdc, 10);
-			int fnPenStyle = GDI32.CreatePen(CDraw32._stl, CDraw32._wid, ColorTranslator.ToWin32(CDraw32._clr));
-			int h = GDI32.SelectObject(CDraw32._hdc, fnPenStyle);
-			text = tp;
-			switch (text)
+			int hPen = GDI32.CreatePen(CDraw32._stl, CDraw32._wid, ColorTranslator.ToWin32(CDraw32._clr));
+			int h = GDI32.SelectObject(CDraw32._hdc, hPen);
+			switch (tp)
 			{
 			case "R":
 				CDraw32.dwl(-40, 0, -25, 0);
@@ -255,8 +253,8 @@ namespace WindowsFormsApplication1
 			Graphics graphics = pb.CreateGraphics();
 			CDraw32._hdc = graphics.GetHdc();
 			GDI32.SetROP2(CDraw32._hdc, 10);
-			int fnPenStyle = GDI32.CreatePen(CDraw32._stl, CDraw32._wid, ColorTranslator.ToWin32(CDraw32._clr));
-			int h = GDI32.SelectObject(CDraw32._hdc, fnPenStyle);
+			int hPen = GDI32.CreatePen(CDraw32._stl, CDraw32._wid, ColorTranslator.ToWin32(CDraw32._clr));
+			int h = GDI32.SelectObject(CDraw32._hdc, hPen);
 			GDI32.MoveToEx(CDraw32._hdc, xa, ya, IntPtr.Zero);
 			GDI32.LineTo(CDraw32._hdc, xb, yb);
 						var obj = GDI32.SelectObject(CDraw32._hdc, h);
@@ -272,8 +270,8 @@ namespace WindowsFormsApplication1
 			Graphics graphics = pb.CreateGraphics();
 			CDraw32._hdc = graphics.GetHdc();
 			GDI32.SetROP2(CDraw32._hdc, 10);
-			int fnPenStyle = GDI32.CreatePen(CDraw32._stl, CDraw32._wid, ColorTranslator.ToWin32(CDraw32._clr));
-			int h = GDI32.SelectObject(CDraw32._hdc, fnPenStyle);
+			int hPen = GDI32.CreatePen(CDraw32._stl, CDraw32._wid, ColorTranslator.ToWin32(CDraw32._clr));
+			int h = GDI32.SelectObject(CDraw32._hdc, hPen);
 			GDI32.MoveToEx(CDraw32._hdc, xa, ya, IntPtr.Zero);
 			GDI32.Rectangle(CDraw32._hdc, xa, ya, xb, yb);
 						var obj = GDI32.SelectObject(CDraw32._hdc, h);

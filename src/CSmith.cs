@@ -50,8 +50,8 @@ namespace WindowsFormsApplication1
             calcGamma(z);
             if (z >= 0)
             {
-                float yonun = (-D / z);
-                g.DrawArc(p, x, yonun, r, r, gm1, gm2);
+                float y = (-D / z);
+                g.DrawArc(p, x, y, r, r, gm1, gm2);
             }
             else
             { g.DrawArc(p, x, 0, r, r, -gm1, -gm2); }
@@ -67,8 +67,8 @@ namespace WindowsFormsApplication1
             calcGamma(y);
             if (y >= 0)
             {
-                float yonunY = (-D / y);
-                g.DrawArc(p, x, yonunY, r, r, -(gm1) - 180, -gm2);
+                float yy = (-D / y);
+                g.DrawArc(p, x, yy, r, r, -(gm1) - 180, -gm2);
             }
             else {
                 g.DrawArc(p, x, 0, r, r, gm1 + 180, gm2);
@@ -250,13 +250,13 @@ namespace WindowsFormsApplication1
 
         public static void drawRF(Graphics g, Color col, float w)
         {
-            double Ere = (double)CBP.getRFEre();
-            double Eim = (double)CBP.getRFEim();
+            double Ere = CBP.getRFEre();
+            double Eim = CBP.getRFEim();
 
             SolidBrush myBrush = new SolidBrush(col);
 
-            double xnorm = Ere * (double)D / 2;
-            double ynorm = Eim * (double)D / 2;
+            double xnorm = Ere * D / 2;
+            double ynorm = Eim * D / 2;
 
             float x = Convert.ToSingle(xnorm);
             float y = -Convert.ToSingle(ynorm);

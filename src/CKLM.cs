@@ -329,12 +329,7 @@ namespace WindowsFormsApplication1 {
                             double k = d.Parameters[2].PValue; //Kopplung
                             double u = d.Parameters[3].PValue; //Übersetzung
                             calcU2(L1, q, k, u);
-                            int L, M, J, K;
-                            L = d.L;
-                            M = d.M;
-                            J = d.J;
-                            K = d.K;
-                            addTrafo2(L, M, J, K);
+                            addTrafo2(d.L, d.M, d.J, d.K);
                             break;
                         case "U3":
                             L1 = d.Parameters[0].PValue;
@@ -343,15 +338,8 @@ namespace WindowsFormsApplication1 {
                             u = d.Parameters[3].PValue;
                             double u2 = d.Parameters[4].PValue;
                             calcU3(L1, q, k, u, u2);
-                            L = d.L;
-                            M = d.M;
-                            J = d.J;
-                            K = d.K;
-                            addTrafo2(L, M, J, K);
-                            int N, O;
-                            N = d.N;
-                            O = d.O;
-                            addTrafo3(L, M, J, K, N, O);
+                            addTrafo2(d.L, d.M, d.J, d.K);
+                            addTrafo3(d.L, d.M, d.J, d.K, d.N, d.O);
                             break;
                         case "La":
                             q = d.Parameters[1].PValue;
@@ -359,11 +347,7 @@ namespace WindowsFormsApplication1 {
                             u = ((1 - d.Parameters[3].PValue) / d.Parameters[3].PValue);
                             L1 = d.Parameters[0].PValue / (1 + 2 * k / u + 1 / u / u);
                             calcU2(L1, q, k, u);
-                            J = d.J;
-                            L = d.L;
-                            M = d.L;
-                            K = d.K;
-                            addTrafo2(J, L, M, K);
+                            addTrafo2(d.J, d.L, d.L, d.K);
                             break;
                         case "Laa":
                             q = d.Parameters[1].PValue;
@@ -375,13 +359,8 @@ namespace WindowsFormsApplication1 {
                             L1 = d.Parameters[0].PValue / (1 + 2 * k * (1 / u + 1 / u2 + 1 / u / u2) + 1 / u / u +
                                                            1 / u2 / u2);
                             calcU3(L1, q, k, u, u2);
-                            J = d.J;
-                            M = d.M;
-                            L = d.L;
-                            addTrafo2(J, M, M, L);
-                            int N1 = d.L;
-                            int K1 = d.K;
-                            addTrafo3(J, M, M, L, N1, K1);
+                            addTrafo2(d.J, d.M, d.M, d.L);
+                            addTrafo3(d.J, d.M, d.M, d.L, d.L, d.K);
                             break;
                         case "KK":
                             double Z = d.Parameters[0].PValue;

@@ -150,7 +150,7 @@ namespace WindowsFormsApplication1 {
 
         public static string getPh(double re, double im) {
             double phase = Math.Atan(im / re) * 180 / Math.PI;
-            if ((re < 0) && (im > 0)) phase += 180;
+            if ((re < 0) && (im >= 0)) phase += 180;
             if ((re < 0)&& (im < 0)) phase -= 180;
             return phase.ToString("0.###") + " Grad";
         }

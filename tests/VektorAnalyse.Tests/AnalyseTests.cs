@@ -51,6 +51,11 @@ namespace VektorAnalyse.Tests {
         }
 
         [Fact]
+        public void PhaseOfANegativeRealValueIs180Degrees() {
+            Assert.Equal(180.ToString("0.###") + " Grad", CBP.getPh(-50, 0));
+        }
+
+        [Fact]
         public void SeriesLCResonatesAt10MHz() {
             // RG, L 1 µH Q 1000 (J 120,60 / K 200,60), C 253,3 pF (J 220,60 / K 260,60), RL
             var c = Circuit(new[] { Dev("RG", 60, 100, "E", 50), Dev("L", 160, 60, "E", 1, 1000), Dev("C", 240, 60, "E", 253.3f),

@@ -35,6 +35,10 @@ namespace VektorAnalyse.Tests {
             // fremde Typen in der Datei werden nicht angelegt
             CPersistenz.saveObject(new System.Collections.ArrayList { db.Circuits[1] }, pfad);
             Assert.Throws<System.Runtime.Serialization.SerializationException>(() => CPersistenz.loadObject(pfad));
+            // misslungenes Laden und Speichern geben die Datei wieder frei
+            CPersistenz.saveObject(db, pfad);
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => CPersistenz.saveObject(new CPersistenz(), pfad));
+            CPersistenz.saveObject(db, pfad);
             File.Delete(pfad);
         }
 

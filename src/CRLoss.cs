@@ -56,7 +56,7 @@ namespace WindowsFormsApplication1
         {
             double V_rl = CBP.getRloss();
 
-            double yc = (ym - 2 * a) / 40;
+            double yc = yu / 40;
 
             double df = f - fmin;
 

@@ -52,14 +52,14 @@ namespace WindowsFormsApplication1
         {
             double V_swr = CBP.getSWR();
 
-            double yc = (ym - 2 * a) / 4;
+            double yc = 20 * dy / 4;
 
             double df = f - fmin;
 
             SolidBrush myBrush = new SolidBrush(col);
 
             float x = (Convert.ToSingle(pmc * df));
-            float y = (Convert.ToSingle(yc * (1 - V_swr)) + ym - 2 * a);
+            float y = (Convert.ToSingle(yc * (1 - V_swr)) + 20 * dy);
 
             if (V_swr < 5.0f)
             {

@@ -171,7 +171,7 @@ namespace WindowsFormsApplication1
             double V_p = CBP.getVp();
             if (V_p < -40.0) return;
 
-            double yc = (ym - 2 * a) / 40;
+            double yc = yu / 40;
 
             double df = f - fmin;
 
@@ -194,7 +194,7 @@ namespace WindowsFormsApplication1
             double V_p = CBP.getVp();
             if (V_p < -4) return;
 
-            double yc = (ym - 2 * a) / 4;
+            double yc = yu / 4;
 
             double df = f - fmin;
 

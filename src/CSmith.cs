@@ -24,6 +24,7 @@ namespace WindowsFormsApplication1
             float y = -(r / 2);
 
             g.DrawEllipse(p, x, y, r, r);
+            p.Dispose();
         }
 
         private static void drawRealY(Graphics g, float y)
@@ -38,6 +39,7 @@ namespace WindowsFormsApplication1
             float yy = -(r / 2);
 
             g.DrawEllipse(p, x, yy, r, r);
+            p.Dispose();
         }
 
         private static void drawImZ(Graphics g, float z)
@@ -55,6 +57,7 @@ namespace WindowsFormsApplication1
             }
             else
             { g.DrawArc(p, x, 0, r, r, -gm1, -gm2); }
+            p.Dispose();
         }
 
         private static void drawImY(Graphics g, float y)
@@ -73,6 +76,7 @@ namespace WindowsFormsApplication1
             else {
                 g.DrawArc(p, x, 0, r, r, gm1 + 180, gm2);
             }
+            p.Dispose();
         }
 
         private static void calcGamma(float zi)
@@ -245,7 +249,7 @@ namespace WindowsFormsApplication1
 
 
 
-            p.Dispose();
+            p.Dispose(); f.Dispose(); m.Dispose();
         }
 
         public static void drawRF(Graphics g, Color col, float w)

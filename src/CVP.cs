@@ -74,6 +74,7 @@ namespace WindowsFormsApplication1
 
                     Font f = new Font("Arial", 8F);
 
+                    m.Dispose();
                     m = new SolidBrush(Color.Black);
 
                     String minfstr = Math.Round(_fmin, 2).ToString() + "MHz";
@@ -96,6 +97,7 @@ namespace WindowsFormsApplication1
 
                     f.Dispose();
                     m.Dispose();
+                    p.Dispose();
                 }
             } catch { }
 
@@ -132,7 +134,7 @@ namespace WindowsFormsApplication1
 
 
 
-            f.Dispose(); m.Dispose();
+            f.Dispose(); m.Dispose(); p.Dispose();
         }
 
         public static void drawVpRasterLupe(Graphics g, int _xm, int _ym, int _a, double _fmin, double _fmax)
@@ -163,7 +165,7 @@ namespace WindowsFormsApplication1
             g.DrawLine(p, 0, 60, 20 * dx, 60);
             g.DrawString("-0.5", f, m, -22, 55);
 
-            f.Dispose(); m.Dispose();
+            f.Dispose(); m.Dispose(); p.Dispose();
         }
 
         public static void drawVp(Graphics g, double f, double fmin, double fmax, Color col, float w)

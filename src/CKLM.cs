@@ -8,7 +8,7 @@ namespace WindowsFormsApplication1 {
         private static double[,] G;
         private static double[,] B;
         private static CCircuit circ;
-        public static DriveInfo drv = new DriveInfo(AppDomain.CurrentDomain.BaseDirectory.Substring(0, 1));
+        public static DriveInfo drv = AppDomain.CurrentDomain.BaseDirectory.StartsWith(@"\\") ? null : new DriveInfo(AppDomain.CurrentDomain.BaseDirectory.Substring(0, 1));
         
         //alle Bauteile belegen Y11,Y12,Y21,Y22
         private static double g11;
